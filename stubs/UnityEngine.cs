@@ -71,7 +71,7 @@ namespace UnityEngine.Networking
 {
     public class UnityWebRequest(string uri) : IDisposable
     {
-        public enum Result { InProgress, Success, DataProcessingError }
+        public enum Result { Success, DataProcessingError }
 
         public Result result;
         public string error;
