@@ -47,7 +47,7 @@ public class PluginTests
         AudioClip loaded = Plugin.CustomSeePlayerSFX;
         Plugin.CustomSeePlayerSFX = null;
         var turret = new GameObject().AddComponent<Turret>();
-        Assert.Empty(Written(() => { turret.SetTargetToPlayer(local); MonoBehaviour.RunFrame(1.1f); }));
-        Plugin.CustomSeePlayerSFX = loaded;
+        try { Assert.Empty(Written(() => { turret.SetTargetToPlayer(local); MonoBehaviour.RunFrame(1.1f); })); }
+        finally { Plugin.CustomSeePlayerSFX = loaded; }
     }
 }
